@@ -1,11 +1,8 @@
 using System; 
-using System.Net.NetworkInformation; 
 using System.Threading;
 using System.Windows; 
 using System.Windows.Browser; 
 using System.Windows.Controls; 
-using System.Windows.Controls.Primitives; 
-using System.Windows.Ink; 
 using System.Windows.Input; 
 using System.Windows.Media.Animation; 
 

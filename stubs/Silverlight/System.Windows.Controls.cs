@@ -68,11 +68,3 @@ namespace System.Windows.Controls
         public Media.Brush Foreground { get; set; }
     }
 }
-
-namespace System.Windows.Controls.Primitives
-{
-    // The app imports this namespace and uses none of its types.
-    internal static class NamespacePlaceholder
-    {
-    }
-}

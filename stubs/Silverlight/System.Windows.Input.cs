@@ -1,5 +1,5 @@
-// Stand-in for the Silverlight runtime (System.Windows.Input and System.Windows.Ink): only the
-// members that SilverlightRotator's code uses. The host raises the mouse events.
+// Stand-in for the Silverlight runtime (System.Windows.Input): only the members that
+// SilverlightRotator's code uses. The host raises the mouse events.
 namespace System.Windows.Input
 {
     public delegate void MouseEventHandler(object sender, MouseEventArgs e);
@@ -18,13 +18,5 @@ namespace System.Windows.Input
         internal MouseButtonEventArgs()
         {
         }
-    }
-}
-
-namespace System.Windows.Ink
-{
-    // The app imports this namespace and uses none of its types.
-    internal static class NamespacePlaceholder
-    {
     }
 }
