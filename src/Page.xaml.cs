@@ -69,19 +69,17 @@ namespace SilverlightRotator
                 // Picture shown in slot i when curIndex is at the front. For example, curIndex 3
                 // puts img0 in slot 0. Adding _totalImgs keeps the dividend non-negative.
                 int index = (i + curIndex - 3 + _totalImgs) % _totalImgs;
-                Image curImage = this.canvasRoot.FindName("img" + ((i + curIndex - 3 + _totalImgs) % _totalImgs)) as Image;
+                Image curImage = this.canvasRoot.FindName("img" + index) as Image;
                 curImage.Height = _standardImgHeight[i];
                 // 43:30 aspect, so the front image is 430 wide by 300 high.
                 curImage.Width = _standardImgHeight[i] * 1.4333333333333333;
-                Border curImageBorder = this.canvasRoot.FindName("item" + ((i + curIndex - 3 + _totalImgs) % _totalImgs)) as Border;
+                Border curImageBorder = this.canvasRoot.FindName("item" + index) as Border;
                 // The border has a padding of 9 on each side, hence +18.
                 curImageBorder.Height = curImage.Height + 18;
                 curImageBorder.Width = curImage.Width + 18;
                 Canvas.SetTop(curImageBorder, _canvasTop[i]);
                 Canvas.SetLeft(curImageBorder, _canvasLeft[i]);
                 Canvas.SetZIndex(curImageBorder, 11 - Math.Abs(i - _curActiveIndex));
-
-                Image refImage = this.canvasRoot.FindName("refImg" + ((i + curIndex - 3 + _totalImgs) % _totalImgs)) as Image;
 
                 Border refImageBorder = this.canvasRoot.FindName("refItem" + i) as Border;
                 refImageBorder.Width = curImageBorder.Width;
@@ -102,12 +100,10 @@ namespace SilverlightRotator
             // digit.
             int index = int.Parse(parentGrid.Name.Substring(parentGrid.Name.Length-1,1));
             Border headBorder = (Border)parentGrid.FindName("headBorder"+index);
-            Color color = new Color();
-            color = Color.FromArgb(255,113,113,113);
+            Color color = Color.FromArgb(255,113,113,113);
             headBorder.Background = new SolidColorBrush(color);
             TextBlock headTextBlock = (TextBlock)parentGrid.FindName("headTextBlock"+index);
-            Color color2 = new Color();
-            color2 = Color.FromArgb(255, 55, 55, 55);
+            Color color2 = Color.FromArgb(255, 55, 55, 55);
             headTextBlock.Foreground = new SolidColorBrush(color2);
             _selectedIndexQueue.Enqueue(index);
             StoryboardImageMove.Begin() ;
@@ -119,12 +115,10 @@ namespace SilverlightRotator
             Grid parentGrid = (Grid)sender;
             int index = int.Parse(parentGrid.Name.Substring(parentGrid.Name.Length - 1, 1));
             Border headBorder = (Border)parentGrid.FindName("headBorder"+index);
-            Color color = new Color();
-            color = Color.FromArgb(255, 221, 221, 221);
+            Color color = Color.FromArgb(255, 221, 221, 221);
             headBorder.Background = new SolidColorBrush(color);
             TextBlock headTextBlock = (TextBlock)parentGrid.FindName("headTextBlock"+index);
-            Color color2 = new Color();
-            color2 = Color.FromArgb(255, 158, 158, 158);
+            Color color2 = Color.FromArgb(255, 158, 158, 158);
             headTextBlock.Foreground = new SolidColorBrush(color2);
             // Restores the highlight if the tab being left is the active one.
             enableActiveState(_curActiveIndex);
@@ -241,7 +235,7 @@ namespace SilverlightRotator
                 Canvas.SetLeft(topBorder2, _canvasLeft[0]);
                 Canvas.SetTop(topBorder2, _canvasTop[0]);
                 topBorder2.Height = _standardImgHeight[0] + 18;
-                topBorder2.Width = (double)topBorder2.Height * (double)43 / (double)30;
+                topBorder2.Width = topBorder2.Height * 43 / 30;
 
                 Border refTopBorder = this.canvasRoot.FindName("refItem" + ((_curActiveIndex + 4) % 7)) as Border;
                 refTopBorder.Visibility = Visibility.Visible;
@@ -331,7 +325,7 @@ namespace SilverlightRotator
                 Canvas.SetLeft(topBorder2, _canvasLeft[6]);
                 Canvas.SetTop(topBorder2, _canvasTop[6]);
                 topBorder2.Height = _standardImgHeight[6] + 18;
-                topBorder2.Width = (double)topBorder2.Height * (double)43 / (double)30;
+                topBorder2.Width = topBorder2.Height * 43 / 30;
 
                 Border refTopBorder = this.canvasRoot.FindName("refItem" + ((_curActiveIndex + 3) % 7)) as Border;
                 refTopBorder.Visibility = Visibility.Visible;
@@ -346,12 +340,10 @@ namespace SilverlightRotator
 
         private void enableActiveState(int index) {
             Border headBorder = (Border)this.canvasRoot.FindName("headBorder" + index);
-            Color color = new Color();
-            color = Color.FromArgb(255, 113, 113, 113);
+            Color color = Color.FromArgb(255, 113, 113, 113);
             headBorder.Background = new SolidColorBrush(color);
             TextBlock headTextBlock = (TextBlock)this.canvasRoot.FindName("headTextBlock" + index);
-            Color color2 = new Color();
-            color2 = Color.FromArgb(255, 55, 55, 55);
+            Color color2 = Color.FromArgb(255, 55, 55, 55);
             headTextBlock.Foreground = new SolidColorBrush(color2);
 
             updateShowTitleTextBlock(index);
@@ -364,12 +356,10 @@ namespace SilverlightRotator
         private void disableActiveState(int index)
         {
             Border headBorder = (Border)this.canvasRoot.FindName("headBorder" + index);
-            Color color = new Color();
-            color = Color.FromArgb(255, 221, 221, 221);
+            Color color = Color.FromArgb(255, 221, 221, 221);
             headBorder.Background = new SolidColorBrush(color);
             TextBlock headTextBlock = (TextBlock)this.canvasRoot.FindName("headTextBlock" + index);
-            Color color2 = new Color();
-            color2 = Color.FromArgb(255, 158, 158, 158);
+            Color color2 = Color.FromArgb(255, 158, 158, 158);
             headTextBlock.Foreground = new SolidColorBrush(color2);
             updateShowTitleTextBlock(index);
         }
