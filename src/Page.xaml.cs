@@ -219,15 +219,15 @@ namespace SilverlightRotator
                 Canvas.SetZIndex(refBorder, Canvas.GetZIndex(curBorder));
             }
             //adjust canvasRoot
-            Border topBorder = this.canvasRoot.FindName("item" + ((_curActiveIndex + 6) % 7)) as Border;
+            Border topBorder = this.canvasRoot.FindName("item" + ((_curActiveIndex + 6) % _totalImgs)) as Border;
             // 315 sits just under the 318 reached after four ticks, so the switch happens on the
             // fourth tick despite rounding.
             if (topBorder.Height > 315)
             {
                 disableActiveState(_curActiveIndex);
-                _curActiveIndex = (_curActiveIndex + 6) % 7;
+                _curActiveIndex = (_curActiveIndex + 6) % _totalImgs;
                 enableActiveState(_curActiveIndex);
-                Border topBorder2 = this.canvasRoot.FindName("item" + ((_curActiveIndex + 4) % 7)) as Border;
+                Border topBorder2 = this.canvasRoot.FindName("item" + ((_curActiveIndex + 4) % _totalImgs)) as Border;
                 topBorder2.Visibility = Visibility.Visible;
                 // The picture hidden in slot 6 re-enters at slot 0, behind the rest, at its
                 // resting size.
@@ -237,7 +237,7 @@ namespace SilverlightRotator
                 topBorder2.Height = _standardImgHeight[0] + 18;
                 topBorder2.Width = topBorder2.Height * 43 / 30;
 
-                Border refTopBorder = this.canvasRoot.FindName("refItem" + ((_curActiveIndex + 4) % 7)) as Border;
+                Border refTopBorder = this.canvasRoot.FindName("refItem" + ((_curActiveIndex + 4) % _totalImgs)) as Border;
                 refTopBorder.Visibility = Visibility.Visible;
                 refTopBorder.Width = topBorder2.Width;
                 refTopBorder.Height = topBorder2.Height;
@@ -312,13 +312,13 @@ namespace SilverlightRotator
                 Canvas.SetZIndex(refBorder, Canvas.GetZIndex(curBorder));
             }
             //adjust canvasRoot
-            Border topBorder = this.canvasRoot.FindName("item" + ((_curActiveIndex + 1) % 7)) as Border;
+            Border topBorder = this.canvasRoot.FindName("item" + ((_curActiveIndex + 1) % _totalImgs)) as Border;
             // Same 315 test, applied to the picture arriving from slot 4.
             if (topBorder.Height > 315) {
                 disableActiveState(_curActiveIndex);
-                _curActiveIndex = (_curActiveIndex + 1) % 7;
+                _curActiveIndex = (_curActiveIndex + 1) % _totalImgs;
                 enableActiveState(_curActiveIndex);
-                Border topBorder2 = this.canvasRoot.FindName("item" + ((_curActiveIndex + 3) % 7)) as Border;
+                Border topBorder2 = this.canvasRoot.FindName("item" + ((_curActiveIndex + 3) % _totalImgs)) as Border;
                 topBorder2.Visibility = Visibility.Visible;
                 Canvas.SetZIndex(topBorder2, 0);
                 // The picture hidden in slot 0 re-enters at slot 6.
@@ -327,7 +327,7 @@ namespace SilverlightRotator
                 topBorder2.Height = _standardImgHeight[6] + 18;
                 topBorder2.Width = topBorder2.Height * 43 / 30;
 
-                Border refTopBorder = this.canvasRoot.FindName("refItem" + ((_curActiveIndex + 3) % 7)) as Border;
+                Border refTopBorder = this.canvasRoot.FindName("refItem" + ((_curActiveIndex + 3) % _totalImgs)) as Border;
                 refTopBorder.Visibility = Visibility.Visible;
                 refTopBorder.Width = topBorder2.Width;
                 refTopBorder.Height = topBorder2.Height;
