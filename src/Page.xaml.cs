@@ -227,23 +227,23 @@ namespace SilverlightRotator
                 disableActiveState(_curActiveIndex);
                 _curActiveIndex = (_curActiveIndex + 6) % _totalImgs;
                 enableActiveState(_curActiveIndex);
-                Border topBorder2 = this.canvasRoot.FindName("item" + ((_curActiveIndex + 4) % _totalImgs)) as Border;
-                topBorder2.Visibility = Visibility.Visible;
+                Border reenteringBorder = this.canvasRoot.FindName("item" + ((_curActiveIndex + 4) % _totalImgs)) as Border;
+                reenteringBorder.Visibility = Visibility.Visible;
                 // The picture hidden in slot 6 re-enters at slot 0, behind the rest, at its
                 // resting size.
-                Canvas.SetZIndex(topBorder2, 0);
-                Canvas.SetLeft(topBorder2, _canvasLeft[0]);
-                Canvas.SetTop(topBorder2, _canvasTop[0]);
-                topBorder2.Height = _standardImgHeight[0] + 18;
-                topBorder2.Width = topBorder2.Height * 43 / 30;
+                Canvas.SetZIndex(reenteringBorder, 0);
+                Canvas.SetLeft(reenteringBorder, _canvasLeft[0]);
+                Canvas.SetTop(reenteringBorder, _canvasTop[0]);
+                reenteringBorder.Height = _standardImgHeight[0] + 18;
+                reenteringBorder.Width = reenteringBorder.Height * 43 / 30;
 
-                Border refTopBorder = this.canvasRoot.FindName("refItem" + ((_curActiveIndex + 4) % _totalImgs)) as Border;
-                refTopBorder.Visibility = Visibility.Visible;
-                refTopBorder.Width = topBorder2.Width;
-                refTopBorder.Height = topBorder2.Height;
-                Canvas.SetTop(refTopBorder, Canvas.GetTop(topBorder2) + 2 * topBorder2.Height);
-                Canvas.SetLeft(refTopBorder, Canvas.GetLeft(topBorder2));
-                Canvas.SetZIndex(refTopBorder, Canvas.GetZIndex(topBorder2));
+                Border refReenteringBorder = this.canvasRoot.FindName("refItem" + ((_curActiveIndex + 4) % _totalImgs)) as Border;
+                refReenteringBorder.Visibility = Visibility.Visible;
+                refReenteringBorder.Width = reenteringBorder.Width;
+                refReenteringBorder.Height = reenteringBorder.Height;
+                Canvas.SetTop(refReenteringBorder, Canvas.GetTop(reenteringBorder) + 2 * reenteringBorder.Height);
+                Canvas.SetLeft(refReenteringBorder, Canvas.GetLeft(reenteringBorder));
+                Canvas.SetZIndex(refReenteringBorder, Canvas.GetZIndex(reenteringBorder));
             }
 
         }
@@ -318,22 +318,22 @@ namespace SilverlightRotator
                 disableActiveState(_curActiveIndex);
                 _curActiveIndex = (_curActiveIndex + 1) % _totalImgs;
                 enableActiveState(_curActiveIndex);
-                Border topBorder2 = this.canvasRoot.FindName("item" + ((_curActiveIndex + 3) % _totalImgs)) as Border;
-                topBorder2.Visibility = Visibility.Visible;
-                Canvas.SetZIndex(topBorder2, 0);
+                Border reenteringBorder = this.canvasRoot.FindName("item" + ((_curActiveIndex + 3) % _totalImgs)) as Border;
+                reenteringBorder.Visibility = Visibility.Visible;
+                Canvas.SetZIndex(reenteringBorder, 0);
                 // The picture hidden in slot 0 re-enters at slot 6.
-                Canvas.SetLeft(topBorder2, _canvasLeft[6]);
-                Canvas.SetTop(topBorder2, _canvasTop[6]);
-                topBorder2.Height = _standardImgHeight[6] + 18;
-                topBorder2.Width = topBorder2.Height * 43 / 30;
+                Canvas.SetLeft(reenteringBorder, _canvasLeft[6]);
+                Canvas.SetTop(reenteringBorder, _canvasTop[6]);
+                reenteringBorder.Height = _standardImgHeight[6] + 18;
+                reenteringBorder.Width = reenteringBorder.Height * 43 / 30;
 
-                Border refTopBorder = this.canvasRoot.FindName("refItem" + ((_curActiveIndex + 3) % _totalImgs)) as Border;
-                refTopBorder.Visibility = Visibility.Visible;
-                refTopBorder.Width = topBorder2.Width;
-                refTopBorder.Height = topBorder2.Height;
-                Canvas.SetTop(refTopBorder, Canvas.GetTop(topBorder2) + 2 * topBorder2.Height);
-                Canvas.SetLeft(refTopBorder, Canvas.GetLeft(topBorder2));
-                Canvas.SetZIndex(refTopBorder, Canvas.GetZIndex(topBorder2));
+                Border refReenteringBorder = this.canvasRoot.FindName("refItem" + ((_curActiveIndex + 3) % _totalImgs)) as Border;
+                refReenteringBorder.Visibility = Visibility.Visible;
+                refReenteringBorder.Width = reenteringBorder.Width;
+                refReenteringBorder.Height = reenteringBorder.Height;
+                Canvas.SetTop(refReenteringBorder, Canvas.GetTop(reenteringBorder) + 2 * reenteringBorder.Height);
+                Canvas.SetLeft(refReenteringBorder, Canvas.GetLeft(reenteringBorder));
+                Canvas.SetZIndex(refReenteringBorder, Canvas.GetZIndex(reenteringBorder));
             }
 
         }
