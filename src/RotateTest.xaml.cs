@@ -18,8 +18,8 @@ namespace SilverlightRotator
         // 图像个数 
         private const int _totalImgs = 8;
         // 默认图像宽度 
-        private const double _defaultWidth = (double)320; 
-        private const double _defaultHeight = (double)240;
+        private const double _defaultWidth = 320; 
+        private const double _defaultHeight = 240;
 
         private const double _z0 = 400;   // 相机与水平面的距离（应大于0） 
         private double _zeroX = 400;   // 圆心的X坐标 
