@@ -101,16 +101,16 @@ namespace SilverlightRotator
                 Image img = getImage(i);
 
                 // 计算角度所对应的坐标 
-                double angel = _curAngle[i] / 180 * Math.PI; 
-                double x1 = Math.Cos(angel) * _r; 
-                double y1 = Math.Sin(angel) * _r;
+                double angle = _curAngle[i] / 180 * Math.PI; 
+                double x1 = Math.Cos(angle) * _r; 
+                double y1 = Math.Sin(angle) * _r;
 
                 // 根据与X-Y平面的距离计算比例 
-                double per = (_z0 - y1) / (_r + _z0);
+                double scale = (_z0 - y1) / (_r + _z0);
 
                 // 以可比在例调整图片大小 
-                img.Width = _defaultWidth * per; 
-                img.Height = _defaultHeight * per;
+                img.Width = _defaultWidth * scale; 
+                img.Height = _defaultHeight * scale;
 
                 // 根据图片的实际映射坐标的Z坐标调整图片的Z值（可以通过来设置，不过这样更方便）， 
                 Canvas.SetZIndex(img, (int)(_r * 2 - y1));
